@@ -1,0 +1,8 @@
+using UnityEngine;
+
+
+/// <summary>
+/// Style options for a share button.
+/// </summary>
+public enum AN_PlusBtnAnnotation {ANNOTATION_NONE = 0, ANNOTATION_BUBBLE = 1, ANNOTATION_INLINE = 2}
+public enum AN_PlusBtnSize {SIZE_SMALL = 0, SIZE_MEDIUM = 1, SIZE_TALL = 2, SIZE_STANDARD = 3}
