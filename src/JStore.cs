@@ -129,18 +129,18 @@ public class JStore : MonoBehaviour {
 	void MovingControls(Vector2 position){
 		if (btn1.GetScreenRect().Contains(position) && !onTimeclick) {		
 			Debug.Log ("Btn Click1");
-			GoogleIAB.purchaseProduct(MTSInApps.Instance.allSkus[0]);
+			GoogleIAB.purchaseProduct(OBMENOInApps.Instance.allSkus[0]);
 		}		
 		if (btn2.GetScreenRect().Contains(position) && !onTimeclick) {			
-			GoogleIAB.purchaseProduct(MTSInApps.Instance.allSkus[1]);
+			GoogleIAB.purchaseProduct(OBMENOInApps.Instance.allSkus[1]);
 			Debug.Log ("Btn Click2");
 		}		
 		if (btn3.GetScreenRect().Contains(position) && !onTimeclick) {			
-			GoogleIAB.purchaseProduct(MTSInApps.Instance.allSkus[3]);
+			GoogleIAB.purchaseProduct(OBMENOInApps.Instance.allSkus[3]);
 			Debug.Log ("Btn Click3");
 		}		
 		if (btn4.GetScreenRect().Contains(position) && !onTimeclick) {			
-			GoogleIAB.purchaseProduct(MTSInApps.Instance.allSkus[2]);
+			GoogleIAB.purchaseProduct(OBMENOInApps.Instance.allSkus[2]);
 			Debug.Log ("Btn Click4");
 		}
 		
