@@ -23,6 +23,18 @@ public class JStore : MonoBehaviour {
 	void Start () {
 		jstoreObj = this;
 	}
+	void OnEnable () {
+		GoogleIABManager.purchaseSucceededEvent += purchaseSucceededEvent;
+		GoogleIABManager.purchaseFailedEvent += purchaseFailedEvent;
+		GoogleIABManager.queryInventorySucceededEvent += queryInventorySucceededEvent;
+		GoogleIABManager.queryInventoryFailedEvent += queryInventoryFailedEvent;
+	}
+	void OnDisable () {
+		GoogleIABManager.purchaseSucceededEvent -= purchaseSucceededEvent;
+		GoogleIABManager.purchaseFailedEvent -= purchaseFailedEvent;
+		GoogleIABManager.queryInventorySucceededEvent -= queryInventorySucceededEvent;
+		GoogleIABManager.queryInventoryFailedEvent -= queryInventoryFailedEvent;
+	}
 	public void checkLocks(){
 		if (PlayerPrefs.GetString (gameEnum.NoAds) == "true") {
 			btn1.gameObject.SetActive (false);
