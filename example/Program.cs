@@ -135,6 +135,8 @@ public class Runner
 			if (g.guiText)
 				Console.WriteLine("  text " + g.name + ": \"" + g.guiText.text.Replace("\n", "\\n") + "\"");
 			GUITexture t = g.guiTexture;
+			if (!t && !g.guiText)
+				Console.WriteLine("  object " + g.name + " at " + g.transform.position + " turned " + g.transform.eulerAngles.y.ToString("0.#"));
 			if (!t)
 				continue;
 			Rect r = t.GetScreenRect();

@@ -77,7 +77,7 @@ public class Loading : MonoBehaviour
 		// Nothing is drawn until the first bar texture is assigned.
 		if(LoadingBar[0]==null) return;
 		
-		setGUIScale();
+		LoadingHandler.setGUIScale();
 
       GUI.DrawTexture(new Rect(0f, 0f, 440f, 172f), LoadingBar[0]); 
 
