@@ -623,13 +623,12 @@ public class Controller : MonoBehaviour {
 			PlayerPrefs.SetInt("LevelScore",PlayerPrefs.GetInt("LevelScore") + temp);
 			Debug.Log("Force added");
 			Invoke("ResetSCorePop",2.1f);
-			 // Retagging makes an object score only once. The NoScore check below then matches in
-			 // this same call, so a first hit pushes the object twice.
+			 // Retagging makes an object score only once; later hits take the NoScore branch.
 			 ObjBody.gameObject.tag = "NoScore";
 			AudioSource.PlayClipAtPoint((Resources.Load("HitMuliple") as AudioClip),GameObject.FindWithTag("MainCamera").transform.position);
 		}
 		
-		if(ObjBody.gameObject.tag == "NoScore")
+		else if(ObjBody.gameObject.tag == "NoScore")
 		{
 			ObjBody.rigidbody.AddForce(new Vector3(MoveDir.x, MoveDir.y + 10,MoveDir.z) * 50);
 			Debug.Log("Force added");

@@ -12,8 +12,7 @@ public class TaskTextManager : MonoBehaviour {
 		// Font scales with width; a 1280-wide screen gives size 42.
 		transform.guiText.fontSize = Screen.width/30;
 		transform.guiText.text = string.Empty;
-		// Level 10 is always shown here; levelnoForTask is not read.
-		ShowTask(10);
+		ShowTask(levelnoForTask);
 	}
 	
 	void Update () {

@@ -20,6 +20,7 @@ public abstract class Fresh
 		MenuHandler.InitTween = "";
 		Controller.btnClick = Controller.tutorialPopUp.defaultState;
 		GameManager.LevelCompleted = false;
+		TimeManager.LevelFailed = TimeManager.timerfalse = false;
 		System.Console.SetOut(printed);
 		runner = new Runner();
 	}
@@ -31,6 +32,11 @@ public abstract class Fresh
 	}
 
 	protected string Printed { get { return printed.ToString(); } }
+
+	protected int Count(string line)
+	{
+		return Printed.Split(line).Length - 1;
+	}
 
 	protected static GameObject Named(string name)
 	{

@@ -159,7 +159,7 @@ public class MenuTests : Fresh
 	public void MoreGamesAsksTheAdsManagerAndRateUsOpensTheStorePage()
 	{
 		Do("load Menu", "wait 3.5", "tap MGamesMenu", "tap RateUS_btn", "tap setting_btn", "wait 2.1", "tap MGamesSet");
-		Assert.Equal(2, Printed.Split("[ads] more games").Length - 1);
+		Assert.Equal(2, Count("[ads] more games"));
 		Assert.Contains("[open] https://play.google.com/store/apps/details?id=", Printed);
 	}
 

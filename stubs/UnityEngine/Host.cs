@@ -37,7 +37,17 @@ namespace UnityEngine
 		public static bool GetMouseButtonUp(int button) { return button == 0 && mouseUp; }
 		public static bool GetKey(KeyCode key) { return keysHeld.Contains(key); }
 		public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key); }
-		public static bool anyKey { get { return keysHeld.Count > 0 || mouseDown; } }
+		/// <summary>A key or the mouse held; a finger on the on-screen stick is a touch held, which counts too.</summary>
+		public static bool anyKey
+		{
+			get
+			{
+				foreach (float v in CrossPlatformInput.stick.Values)
+					if (v != 0)
+						return true;
+				return keysHeld.Count > 0 || mouseDown;
+			}
+		}
 		public static int touchCount { get { return touches.Count; } }
 		public static Touch GetTouch(int index) { return touches[index]; }
 
