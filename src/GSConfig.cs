@@ -14,7 +14,8 @@ public class GSConfig : MonoBehaviour
 	public static bool isSignG=false;
 	void Start () {
 		if (LoadXML.ForMobile) {
-
+			GPGManager.authenticationSucceededEvent += authenticationSucceededEvent;
+			PlayGameServices.authenticate();
 		}
 	}
 	
@@ -24,7 +25,7 @@ public class GSConfig : MonoBehaviour
 
 	void OnDisable () {
 		if (LoadXML.ForMobile) {
-
+			GPGManager.authenticationSucceededEvent -= authenticationSucceededEvent;
 		}
 	}
 	/// <summary>
@@ -42,18 +43,23 @@ public class GSConfig : MonoBehaviour
 		if (LoadXML.ForMobile) {
 			if(PlayerPrefs.GetInt("Level")>=2)
 			{
+				PlayGameServices.unlockAchievement(ACH_1);
 			}
 			if(PlayerPrefs.GetInt("Level")>=4)
 			{
+				PlayGameServices.unlockAchievement(ACH_2);
 			}
 			if(PlayerPrefs.GetInt("Level")>=6)
 			{
+				PlayGameServices.unlockAchievement(ACH_3);
 			}
 			if(PlayerPrefs.GetInt("Level")>=10)
 			{
+				PlayGameServices.unlockAchievement(ACH_4);
 			}
 			if(PlayerPrefs.GetInt("Level")>=15)
 			{
+				PlayGameServices.unlockAchievement(ACH_5);
 			}
 		}
 	}

@@ -58,7 +58,6 @@ public class ImageLoaderDaldalor : MonoBehaviour
 	}
 	
 	private void Update () {
-		Application.LoadLevel(menuLevelName);
 		if (Input.GetMouseButtonUp (0)) {
 			MovementControl (Input.mousePosition);
 		}

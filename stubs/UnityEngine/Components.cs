@@ -9,7 +9,7 @@ namespace UnityEngine
 	{
 	}
 
-	/// <summary>A blank image of the given size: there is no renderer to fill it.</summary>
+	/// <summary>An image's size: there is no renderer to draw it.</summary>
 	public class Texture2D : Texture
 	{
 		public int width, height;
@@ -18,6 +18,16 @@ namespace UnityEngine
 		{
 			this.width = width;
 			this.height = height;
+		}
+
+		/// <summary>Takes a PNG's size from its header; there is no renderer to keep its pixels for.</summary>
+		public bool LoadImage(byte[] data)
+		{
+			if (data.Length < 24 || data[1] != 'P' || data[2] != 'N' || data[3] != 'G')
+				return false;
+			width = data[16] << 24 | data[17] << 16 | data[18] << 8 | data[19];
+			height = data[20] << 24 | data[21] << 16 | data[22] << 8 | data[23];
+			return true;
 		}
 	}
 
