@@ -6,7 +6,7 @@ using UnityEngine;
 
 public class iTween : MonoBehaviour
 {
-	public enum EaseType { linear, easeOutExpo, easeInElastic, spring }
+	public enum EaseType { linear }
 
 	bool fade;
 	Hashtable args;

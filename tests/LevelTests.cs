@@ -16,9 +16,9 @@ public class LevelTests : Fresh
 	{
 		GameManager.TargetRef = 12;
 		Do("pref Level 1", "load Level", "wait 1.9");
-		Assert.False(Named("HelpObjects").activeSelf);
+		Assert.False(Named("HelpObjects").activeInHierarchy);
 		Do("wait 0.2");
-		Assert.True(Named("HelpObjects").activeSelf && Named("HelpScreen0").guiTexture.enabled);
+		Assert.True(Named("HelpObjects").activeInHierarchy && Named("HelpScreen0").guiTexture.enabled);
 		Near(2, At("AttackButn").z);
 		Assert.True(TimeManager.timerfalse);
 		string[] controls = { "AttackButn", "navigationBtn", "pauseHud", "TimerIcon" };
@@ -30,9 +30,9 @@ public class LevelTests : Fresh
 		}
 		Do("tap HealthBarFill", "wait 0.1");
 		Assert.Equal("TASK : Kill 12 people", Named("TaskText").guiText.text);
-		Assert.True(Named("TaskPatch").activeSelf && Named("TaskClose").activeSelf);
+		Assert.True(Named("TaskPatch").activeInHierarchy && Named("TaskClose").activeInHierarchy);
 		Do("tap TaskClose");
-		Assert.False(Named("TaskPatch").activeSelf || Named("HelpObjects").activeSelf);
+		Assert.False(Named("TaskPatch").activeInHierarchy || Named("HelpObjects").activeInHierarchy);
 		Assert.False(TimeManager.timerfalse);
 	}
 
@@ -51,7 +51,7 @@ public class LevelTests : Fresh
 		for (int run = 1; run <= 3; run++)
 		{
 			Do("pref Level 1", "load Level", "wait 2.2");
-			Assert.Equal(run == 3, Named("TaskPatch").activeSelf);
+			Assert.Equal(run == 3, Named("TaskPatch").activeInHierarchy);
 			Assert.Equal(run < 3, Named("HelpScreen0").guiTexture.enabled);
 		}
 	}
@@ -61,15 +61,15 @@ public class LevelTests : Fresh
 	{
 		GameManager.TargetRef = 7;
 		Do("pref Level 4", "load Level", "wait 0.9");
-		Assert.False(Named("TaskPatch").activeSelf);
+		Assert.False(Named("TaskPatch").activeInHierarchy);
 		Do("wait 0.2");
 		Assert.Equal("TASK : Kill 7 people", Named("TaskText").guiText.text);
 		Assert.Equal(0, Time.timeScale);
 		Do("tap TaskClose");
-		Assert.False(Named("TaskPatch").activeSelf);
+		Assert.False(Named("TaskPatch").activeInHierarchy);
 		Assert.Equal(1, Time.timeScale);
 		Do("load Level", "wait 1.1", "tap TaskPatch");
-		Assert.False(Named("TaskPatch").activeSelf);
+		Assert.False(Named("TaskPatch").activeInHierarchy);
 		Assert.Equal(1, Time.timeScale);
 	}
 
@@ -79,7 +79,7 @@ public class LevelTests : Fresh
 		Do("pref Level 4", "load Level", "wait 1.1");
 		Time.timeScale = 1;
 		Do("tap TaskClose");
-		Assert.True(Named("TaskPatch").activeSelf);
+		Assert.True(Named("TaskPatch").activeInHierarchy);
 	}
 
 	[Fact]

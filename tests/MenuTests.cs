@@ -80,7 +80,7 @@ public class MenuTests : Fresh
 	{
 		Do("pref NoAds true", "load Menu", "wait 3.5", "tap store_btn", "wait 2.1");
 		Assert.Equal(PageState.STORE, GameManagerNew.Instance.currentState);
-		Assert.False(Named("Buy1").activeSelf);
+		Assert.False(Named("Buy1").activeInHierarchy);
 		Near(1, Named("UnlockCnL").guiTexture.color.a);
 		Near(0.45f, Named("black_bg").guiTexture.color.a);
 		Near(0.04f, At("Buy2").y);
@@ -114,7 +114,7 @@ public class MenuTests : Fresh
 		string[] bought = System.Array.FindAll(lines, l => l.StartsWith("[billing] purchase"));
 		Assert.Equal(new[] { skus[0], skus[1], skus[3], skus[2] }, System.Array.ConvertAll(bought, l => l.Split(' ')[2].TrimEnd(':')));
 		Assert.Equal(4, System.Array.FindAll(lines, l => l.StartsWith("queryInventorySucceededEvent. total purchases: 0, total skus: 3")).Length);
-		Assert.True(Named("Buy1").activeSelf && Named("Buy2").activeSelf && Named("Buy3").activeSelf && Named("Buy4").activeSelf);
+		Assert.True(Named("Buy1").activeInHierarchy && Named("Buy2").activeInHierarchy && Named("Buy3").activeInHierarchy && Named("Buy4").activeInHierarchy);
 	}
 
 	[Fact]
@@ -125,8 +125,8 @@ public class MenuTests : Fresh
 		for (int i = 1; i <= 5; i++)
 			Assert.Equal(1, PlayerPrefs.GetInt("CrocUStatus" + i));
 		Assert.Equal(15, PlayerPrefs.GetInt(gameEnum.LevelsUnlocked));
-		Assert.True(Named("Buy1").activeSelf);
-		Assert.False(Named("Buy2").activeSelf || Named("Buy3").activeSelf || Named("Buy4").activeSelf);
+		Assert.True(Named("Buy1").activeInHierarchy);
+		Assert.False(Named("Buy2").activeInHierarchy || Named("Buy3").activeInHierarchy || Named("Buy4").activeInHierarchy);
 	}
 
 	[Theory]
@@ -145,7 +145,7 @@ public class MenuTests : Fresh
 		Do("load Menu", "wait 0.1");
 		JStore.jstoreObj.checkLocks();
 		for (int i = 1; i <= 4; i++)
-			Assert.Equal(!hidden.Contains("Buy" + i), Named("Buy" + i).activeSelf);
+			Assert.Equal(!hidden.Contains("Buy" + i), Named("Buy" + i).activeInHierarchy);
 	}
 
 	[Fact]

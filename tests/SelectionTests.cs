@@ -16,7 +16,7 @@ public class SelectionTests : Fresh
 		Near(57.53f, At("Croc2").y);
 		Assert.True(Named("Lock").guiTexture.enabled);
 		Assert.Equal("Cost :$2500", Named("PriceLable").guiText.text);
-		Assert.True(Named("BuyButn").activeSelf);
+		Assert.True(Named("BuyButn").activeInHierarchy);
 		Do("tap NextButton", "tap NextButton", "tap NextButton", "tap NextButton", "wait 4");
 		Assert.Equal(At("Pos5"), At("Selector"));
 		Assert.Equal("Cost :$10000", Named("PriceLable").guiText.text);
@@ -34,7 +34,7 @@ public class SelectionTests : Fresh
 		Assert.Equal(1, PlayerPrefs.GetInt("CrocUStatus3"));
 		Assert.False(Named("Lock").guiTexture.enabled);
 		Assert.Equal("", Named("PriceLable").guiText.text);
-		Assert.False(Named("BuyButn").activeSelf);
+		Assert.False(Named("BuyButn").activeInHierarchy);
 	}
 
 	[Fact]
@@ -43,7 +43,7 @@ public class SelectionTests : Fresh
 		Do("load CrocSelection", "wait 0.1", "tap NextButton", "tap PrevButton");
 		Assert.False(Named("Lock").guiTexture.enabled);
 		Assert.Equal("", Named("PriceLable").guiText.text);
-		Assert.False(Named("BuyButn").activeSelf);
+		Assert.False(Named("BuyButn").activeInHierarchy);
 	}
 
 	[Fact]
