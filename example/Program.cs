@@ -140,7 +140,7 @@ public class Runner
 			if (!t)
 				continue;
 			Rect r = t.GetScreenRect();
-			bool onScreen = r.x < Screen.width && r.x + r.width > 0 && r.y < Screen.height && r.y + r.height > 0;
+			bool onScreen = r.width > 0 && r.height > 0 && r.x < Screen.width && r.x + r.width > 0 && r.y < Screen.height && r.y + r.height > 0;
 			bool shown = onScreen && g.activeInHierarchy && t.enabled && t.color.a > 0;
 			Console.WriteLine("  texture " + g.name + " " + r + (shown ? " shown" : " hidden") + (t.texture ? " " + t.texture.name : ""));
 		}

@@ -13,7 +13,7 @@ public class OBMENOAdsManager : MonoBehaviour
 		get
 		{
 			if (!instance)
-				new GameObject("OBMENOAdsManager").AddComponent<OBMENOAdsManager>();
+				instance = new GameObject("OBMENOAdsManager").AddComponent<OBMENOAdsManager>();
 			return instance;
 		}
 	}
