@@ -59,7 +59,10 @@ namespace UnityEngine
 				Load(levelToLoad);
 		}
 
-		/// <summary>Unloads every object not kept, then builds the named scene.</summary>
+		/// <summary>
+		/// Unloads every object not kept, then builds the named scene. As with a scene file, Awake and
+		/// OnEnable run once the whole scene is built, so they see the fields the builder set.
+		/// </summary>
 		public static void Load(string level)
 		{
 			levelToLoad = null;
