@@ -96,6 +96,7 @@ public class MenuHandler : MonoBehaviour
     Vector2 Buy1PrePos;
     Vector2 Buy2PrePos;
     Vector2 Buy3PrePos;
+    Vector2 Buy4PrePos;
 
     Vector2 HomeStorePos = new Vector2(0.17f, 0.91f);
     Vector2 NoAddsPos = new Vector2(0.1f, 0.3f);
@@ -165,6 +166,7 @@ public class MenuHandler : MonoBehaviour
         Buy1PrePos = Buy1.transform.position;
         Buy2PrePos = Buy2.transform.position;
         Buy3PrePos = Buy3.transform.position;
+        Buy4PrePos = Buy4.transform.position;
 
         GuiTextureSizer(Title, 633f, 586f);
 		GuiTextureSizer(Play, 183f, 55f);
@@ -225,7 +227,7 @@ public class MenuHandler : MonoBehaviour
 	void Update()
 	{
         // Taps are ignored while the exit prompt is up, but the back key below is still handled.
-        if (OBMENOAdsManager.Instance.IsExitShowing == false)
+        if (!OBMENOAdsManager.Instance || OBMENOAdsManager.Instance.IsExitShowing == false)
         {
             InputActions();
         }
@@ -277,7 +279,8 @@ public class MenuHandler : MonoBehaviour
             if (MGamesMenu.GetScreenRect().Contains(Input.mousePosition))
             {
                 print("more games");
-                OBMENOAdsManager.Instance.ShowMoreGames();
+                if (OBMENOAdsManager.Instance)
+                    OBMENOAdsManager.Instance.ShowMoreGames();
             }
 
             if (RateUS_btn.GetScreenRect().Contains(Input.mousePosition))
@@ -338,7 +341,8 @@ public class MenuHandler : MonoBehaviour
             if (MGamesSet.GetScreenRect().Contains(Input.mousePosition))
             {
                 Debug.Log("More Games");
-                OBMENOAdsManager.Instance.ShowMoreGames();
+                if (OBMENOAdsManager.Instance)
+                    OBMENOAdsManager.Instance.ShowMoreGames();
             }
         }
     }
@@ -457,7 +461,7 @@ public class MenuHandler : MonoBehaviour
         iTween.MoveTo(Buy1.gameObject, iTween.Hash("y", Buy1PrePos.y, "time", 1.9, "delay", 0.1, "easetype", "spring"));
         iTween.MoveTo(Buy2.gameObject, iTween.Hash("y", Buy2PrePos.y, "time", 1.9, "delay", 0.1, "easetype", "spring"));
         iTween.MoveTo(Buy3.gameObject, iTween.Hash("y", Buy3PrePos.y, "time", 1.9, "delay", 0.1, "easetype", "spring"));
-        iTween.MoveTo(Buy4.gameObject, iTween.Hash("y", Buy3PrePos.y, "time", 1.9, "delay", 0.1, "easetype", "spring"));
+        iTween.MoveTo(Buy4.gameObject, iTween.Hash("y", Buy4PrePos.y, "time", 1.9, "delay", 0.1, "easetype", "spring"));
     }
 
     /// <summary>

@@ -262,18 +262,18 @@ public class SelectMe : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Raises the croc to y 57.53 over one second, then starts its idle bite on this object.
+	/// Raises the croc to y 57.53 over one second, then starts that croc's idle bite.
 	/// </summary>
 	void SetToCroCoUp(GameObject croco)
 	{
-		iTween.MoveTo(croco, iTween.Hash("y", 57.53, "time", 1.0, "delay", .10, "easetype", iTween.EaseType.linear,"oncomplete","OnCompleteUP", "oncompletetarget" , gameObject)); 
+		iTween.MoveTo(croco, iTween.Hash("y", 57.53, "time", 1.0, "delay", .10, "easetype", iTween.EaseType.linear,"oncomplete","OnCompleteUP", "oncompletetarget" , gameObject, "oncompleteparams", croco)); 
 	}
 	
-	void OnCompleteUP()
+	void OnCompleteUP(GameObject croco)
 	{
-		CrocType[CurrentnIndex-1].animation.Play("biteLow");
+		croco.animation.Play("biteLow");
 		// Plays the bite at a tenth of normal speed as a slow idle.
-		CrocType[CurrentnIndex-1].animation["biteLow"].speed = 0.1f;
+		croco.animation["biteLow"].speed = 0.1f;
 	}
 
 

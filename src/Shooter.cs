@@ -32,6 +32,9 @@ public class Shooter : MonoBehaviour {
 			ShootTrigger = false;
 		}
 
+		// With no active ShooterTarget there is nothing to aim at or shoot at this frame.
+		if(GameObject.Find("ShooterTarget") == null)
+			return;
 		if(GameObject.Find("ShooterTarget").name =="ShooterTarget" && Target == null )
 		{
 			Target = GameObject.Find("ShooterTarget").transform;

@@ -89,7 +89,7 @@ public class iTween : MonoBehaviour
 			return;
 		Destroy(this);
 		if (args.ContainsKey("oncomplete"))
-			((GameObject)(args["oncompletetarget"] ?? gameObject)).SendMessage((string)args["oncomplete"], null);
+			((GameObject)(args["oncompletetarget"] ?? gameObject)).SendMessage((string)args["oncomplete"], args["oncompleteparams"]);
 	}
 
 	/// <summary>Simple curves from 0 at t 0 to 1 at t 1; an unknown name runs linear.</summary>

@@ -172,6 +172,21 @@ public class LevelTests : Fresh
 		Near(190.8f, Named("HealthBarFill").guiTexture.pixelInset.width);
 		Assert.True(Croc.animation.IsPlaying("getHit"));
 		Assert.False(Engine.objects.Exists(o => o.name == "Bullet"));
+		Named("ShooterTarget").SetActive(false);
+		Assert.False(ShotWithin(3));
+		Named("ShooterTarget").SetActive(true);
+		Assert.True(ShotWithin(3));
+	}
+
+	bool ShotWithin(float seconds)
+	{
+		bool shot = false;
+		for (float t = 0; t < seconds; t += Runner.FrameTime)
+		{
+			Do("wait 0.02");
+			shot |= Engine.objects.Exists(o => o.name == "Bullet(Clone)");
+		}
+		return shot;
 	}
 
 	[Fact]
