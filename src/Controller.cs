@@ -446,7 +446,7 @@ public class Controller : MonoBehaviour {
 		{
 			ScorePop.text = string.Empty;
 			ScorePopColor.a = 1;
-			ScorePop.gameObject.transform.position = (Vector2)new Vector2(0.5f,0.4f);
+			ScorePop.gameObject.transform.position = new Vector2(0.5f,0.4f);
 			iTween.Stop(ScorePop.gameObject);
 		}
 
@@ -613,7 +613,7 @@ public class Controller : MonoBehaviour {
 			iTween.Stop(ScorePop.gameObject);
 			ScorePopColor.a = 1;
 			ScorePop.text = string.Empty;
-			ScorePop.gameObject.transform.position = (Vector2)new Vector2(0.5f,0.4f);
+			ScorePop.gameObject.transform.position = new Vector2(0.5f,0.4f);
 			
 			// The integer overload of Random.Range excludes its upper bound, so the score is 10,
 			// 20 or 30.
@@ -724,7 +724,7 @@ public class Controller : MonoBehaviour {
 	void ResetSCorePop()
 	{
 		ScorePop.text = string.Empty;
-		ScorePop.gameObject.transform.position = (Vector2)new Vector2(0.5f,0.4f);
+		ScorePop.gameObject.transform.position = new Vector2(0.5f,0.4f);
 	}
 	
 	void GuiTextureSizer(GUITexture guitextureName, float textureWidth, float textureHeight)

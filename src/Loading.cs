@@ -49,7 +49,7 @@ public class Loading : MonoBehaviour
 	{
 		// Scales the inset against the 1280x800 reference page. A 640-wide texture on a 1920-wide
 		// screen gets 1920*(640/1280) = 960 px.
-		guitextureName.pixelInset = new Rect(0f, 0f, (float)Screen.width*(textureWidth /(float)buildTexPageWidth) ,(float)Screen.height*(textureHeight /(float)buildTexPageHeight));
+		guitextureName.pixelInset = new Rect(0f, 0f, Screen.width*(textureWidth /buildTexPageWidth) ,Screen.height*(textureHeight /buildTexPageHeight));
 		
 	}
 	void UpdateLoader()

@@ -21,7 +21,7 @@ public class LoadingHandler : MonoBehaviour {
 		
 		proStatus = 0;
 		endProgress = 1;
-		LoadingBG.pixelInset = new Rect(0f, 0f, (float)Screen.width, (float)Screen.height);
+		LoadingBG.pixelInset = new Rect(0f, 0f, Screen.width, Screen.height);
 		fontStyle.fontSize = 24;
 		fontStyle.normal.textColor = Color.white;
 		fontStyle.fontStyle = FontStyle.Bold;
@@ -64,7 +64,7 @@ public class LoadingHandler : MonoBehaviour {
 	public static void setGUIScale()
 	{
 		// Maps the 1280x800 layout to the screen. A 1920x1200 screen scales both axes by 1.5.
-		Vec3 = new Vector3((float)Screen.width/1280.0f, (float)Screen.height/800.0f, 1);
+		Vec3 = new Vector3(Screen.width/1280.0f, Screen.height/800.0f, 1);
 		GUI.matrix = Matrix4x4.Scale(Vec3);
 	}
 }
