@@ -617,10 +617,10 @@ public class Controller : MonoBehaviour {
 			
 			// The integer overload of Random.Range excludes its upper bound, so the score is 10,
 			// 20 or 30.
-			int temp = (Mathf.RoundToInt(Random.Range(1,4)) * 10);
-			ScorePop.text = "+" + temp.ToString();
+			int points = (Mathf.RoundToInt(Random.Range(1,4)) * 10);
+			ScorePop.text = "+" + points.ToString();
 			ObjBody.rigidbody.AddForce(new Vector3(MoveDir.x, MoveDir.y + 10,MoveDir.z) * 50);
-			PlayerPrefs.SetInt("LevelScore",PlayerPrefs.GetInt("LevelScore") + temp);
+			PlayerPrefs.SetInt("LevelScore",PlayerPrefs.GetInt("LevelScore") + points);
 			Debug.Log("Force added");
 			Invoke("ResetSCorePop",2.1f);
 			 // Retagging makes an object score only once; later hits take the NoScore branch.

@@ -20,7 +20,7 @@ public class ImageLoaderDaldalor : MonoBehaviour
 
 	public static bool needChartBoost=true;
 	// Use for initialization
-	private void getScores()
+	private void ShowPromoImage()
 
 	{
 		if(LoadXML.promoImage!=null)
@@ -49,7 +49,7 @@ public class ImageLoaderDaldalor : MonoBehaviour
 		// button draws on top.
 		closeBtnGui.transform.position   =new Vector3(0.92f,0.88f,120);    
 		closeBtnGui.guiTexture.enabled=false;
-		getScores ();
+		ShowPromoImage ();
 	}
 	
 	private void OnGUI ()
